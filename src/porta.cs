@@ -1,0 +1,188 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class porta : MonoBehaviour {
+	public string PortalCena = string.Empty;
+	public string PortalSpawn = string.Empty;
+	public bool PortalEscondido = false;
+	public bool PortalEscada = false;
+	public bool PertoDaPorta = false;
+	public bool PortaAberta = false;
+	public int velocidade = 60;
+	public int ComoAbrir = 1;
+	public float PosicaoLocal;
+	public AudioSource SomAbrirPorta;
+	public AudioSource SomFecharPorta;
+	public GameObject open;
+	public GameObject loadingcena;
+	public hud_geral hud;
+	public bool loadcena = false;
+	public Sprite SpriteEscada;
+	public Sprite SpritePorta;
+	public SustoGeral susto;
+	public bool amazon;
+
+	public void Start () {
+		// The scene names differ in case ("Estudio1" and "estudio3") and are compared exactly.
+		if(amazon && Application.loadedLevelName == "Estudio1"){
+			PortalCena = "Estudio3";
+			PortalSpawn = "spawn3";
+		}
+		if(amazon && Application.loadedLevelName == "estudio3"){
+			PortalCena = "Estudio1";
+			PortalSpawn = "spawn1";
+		}
+		loadingcena = GameObject.Find("loadingcena");
+		int y = 1000;
+		Vector3 q = loadingcena.transform.localPosition;
+		// A local y of 1000 moves the UI element off screen; a y of 0 shows it.
+		q.y = y = 1000;
+		loadingcena.transform.localPosition = q;
+
+		open = GameObject.Find("open");
+		int z = 1000;
+		Vector3 d = open.transform.localPosition;
+		d.y = z = 1000;
+		open.transform.localPosition = d;
+		PosicaoLocal = gameObject.transform.localPosition.x;
+		// Entering corredor1 arms SustoGeral's Tipo 2 scare.
+		if(Application.loadedLevelName == "corredor1")
+			SustoGeral.tipo2 = 1;
+		
+	}
+	public void Update(){
+		bool b = true;
+		if(ComoAbrir == 1){
+		if(PortaAberta == true){
+			// Opening rotates z from about 0 up to 90 degrees; the >= 350 test covers small
+			// negative angles that wrap around.
+			if(gameObject.transform.localEulerAngles.z < 90 || gameObject.transform.localEulerAngles.z >= 350){
+				// Uses fixedDeltaTime inside Update, so the speed depends on frame rate; at 0.02 s
+				// and velocidade 60 that is 1.2 degrees per frame.
+				float r = gameObject.transform.localEulerAngles.z + Time.fixedDeltaTime*velocidade;
+				Vector3 q = gameObject.transform.localEulerAngles;
+				float d;
+				q.z = d = r;
+			gameObject.transform.localEulerAngles = q;
+			}
+		}
+		else {
+			if(gameObject.transform.localEulerAngles.z > 0)
+				if(gameObject.transform.localEulerAngles.z < 100){
+				float t = gameObject.transform.localEulerAngles.z - Time.fixedDeltaTime*velocidade;
+				Vector3 s = gameObject.transform.localEulerAngles;
+				float f;
+				s.z = f = t;
+				gameObject.transform.localEulerAngles = s;
+			}
+		}
+	}
+		else if(ComoAbrir == 2){
+			if(PortaAberta == true){
+				// A sliding door moves up to 2.16 units in -x from its starting x, then back.
+				if(gameObject.transform.localPosition.x > PosicaoLocal - 2.16f) 
+					gameObject.transform.Translate(Time.fixedDeltaTime*velocidade*-0.1f,0,0);
+			}
+			else {
+				if(gameObject.transform.localPosition.x < PosicaoLocal)
+					gameObject.transform.Translate(Time.fixedDeltaTime*velocidade*0.1f,0,0);
+			}
+		}
+			
+		
+		if(PertoDaPorta == true)
+			if(PortalCena == string.Empty){
+				if(PortaAberta == true){
+					if(hud_geral.OpenClicado == b){
+						hud_geral.OpenClicado = false;
+						FecharPorta();
+					}
+				}
+				else{
+					if(hud_geral.OpenClicado == b){
+						hud_geral.OpenClicado = false;
+						AbrirPorta();
+					}
+				}
+			}
+			else {
+				if(hud_geral.OpenClicado == b){
+					hud_geral.OpenClicado = false;
+					loadcena = true;
+					int c = 0;
+					Vector3 e = loadingcena.transform.localPosition;
+					float p;
+					e.y = p = c;
+					loadingcena.transform.localPosition = e;
+					// Statics carry the target spawn into the next scene for hud_geral.Start.
+					hud_geral.PortalCena = PortalCena;
+					hud_geral.PortalSpawn = PortalSpawn;
+					Application.LoadLevel(PortalCena);
+				}
+			}
+		// Escape from any scene with a door goes to the drum scene, and every door instance reacts
+		// to it.
+		if(Input.GetKeyDown(KeyCode.Escape)){
+			loadcena = true;
+			int g = 0;
+			Vector3 o = loadingcena.transform.localPosition;
+			float mm;
+			o.y = mm = g;
+			loadingcena.transform.localPosition = o;
+			hud_geral.PortalCena = PortalCena;
+			hud_geral.PortalSpawn = PortalSpawn;
+			Application.LoadLevel("cenabateria");
+		}
+	}
+	public void OnTriggerEnter(Collider collision){
+		if(collision.tag == "Player"){
+			if(!PortalEscondido){
+				if(PortalEscada)
+					((Image)open.GetComponent(typeof(Image))).sprite = SpriteEscada;
+				int c = 0;
+				Vector3 e = open.transform.localPosition;
+				float f;
+				e.y = f = c;
+				open.transform.localPosition = e;
+			}
+				else{
+				loadcena = true;
+				int y = 0;
+				Vector3 q = loadingcena.transform.localPosition;
+				float u;
+				q.y = u = y;
+				loadingcena.transform.localPosition = q;
+				hud_geral.PortalCena = PortalCena;
+				hud_geral.PortalSpawn = PortalSpawn;
+				Application.LoadLevel(PortalCena);
+			}
+		}
+	}
+	public void OnTriggerStay(Collider collision){
+		if(collision.tag == "Player")
+			PertoDaPorta = true;
+	}
+	public void OnTriggerExit(Collider collision){
+		// Any collider leaving, not only the player, hides the open button.
+		if(PortalEscada)
+			((Image)open.GetComponent(typeof(Image))).sprite = SpritePorta;
+		int y = 1000;
+		Vector3 q = open.transform.localPosition;
+		float u;
+		q.y = u = y;
+		open.transform.localPosition = q;
+		if(collision.tag == "Player")
+			PertoDaPorta = false;
+	}
+	public void OnGUI(){
+	}
+	public void AbrirPorta(){
+		PortaAberta = true;
+		SomAbrirPorta.Play();
+	}
+	public void FecharPorta(){
+		PortaAberta = false;
+		SomFecharPorta.Play();
+	}
+}
