@@ -16,9 +16,7 @@ public class ligarsusto : MonoBehaviour {
 
 		if (Tipo == 1 ){
 
-			// Random.Range with ints excludes the upper bound, so Range(0,1) always returns 0 and
-			// this branch never runs.
-			if(Random.Range(0,1)==1 && PrimeiroSustoSlesh==1){
+			if(Random.Range(0,2)==1 && PrimeiroSustoSlesh==1){
 				RenderSettings.ambientLight = Color.black;
 				apagarluz.light.intensity = 0;
 				lanterna.active = true;

@@ -24,12 +24,12 @@ public class porta : MonoBehaviour {
 	public bool amazon;
 
 	public void Start () {
-		// The scene names differ in case ("Estudio1" and "estudio3") and are compared exactly.
+		// Amazon doors lead from Estudio1 to Estudio3 and back.
 		if(amazon && Application.loadedLevelName == "Estudio1"){
 			PortalCena = "Estudio3";
 			PortalSpawn = "spawn3";
 		}
-		if(amazon && Application.loadedLevelName == "estudio3"){
+		if(amazon && Application.loadedLevelName == "Estudio3"){
 			PortalCena = "Estudio1";
 			PortalSpawn = "spawn1";
 		}
