@@ -13,7 +13,7 @@ namespace UnityEngine {
 		}
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static readonly List<Invocation> invokes = new List<Invocation>();
-		static readonly List<KeyCode> keys = new List<KeyCode>();
+		internal static readonly List<KeyCode> keys = new List<KeyCode>();
 
 		/// <summary>
 		/// Holds the key down during the next Step.
@@ -60,9 +60,6 @@ namespace UnityEngine {
 			if(m != null)
 				m.Invoke(b, null);
 		}
-		internal static bool KeyDown(KeyCode key) {
-			return keys.Contains(key);
-		}
 	}
 
 	public static class Time {
@@ -75,7 +72,7 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static bool GetKeyDown(KeyCode key) {
-			return Engine.KeyDown(key);
+			return Engine.keys.Contains(key);
 		}
 	}
 
