@@ -47,7 +47,7 @@ public static class Program {
 		Engine.Step();
 		Console.WriteLine("scene: " + Application.loadedLevelName);
 
-		// cenabateria: the count and the display copy of Tom1.
+		// cenabateria: the count and the display copy of Tom1, which the player clicks.
 		menu m = new GameObject("menu").AddComponent<menu>();
 		m.Loading = new GameObject("Loading");
 		m.SetText = new GameObject("SetText");
@@ -58,5 +58,7 @@ public static class Program {
 		copy.AddComponent<bateria>();
 		Engine.Step();
 		Console.WriteLine("count: " + text.text + ", Tom1 shown: " + Engine.objects.Contains(copy));
+		Engine.Mouse(copy, "OnMouseDown");
+		Console.WriteLine("Tom1 played: " + copy.audio.isPlaying);
 	}
 }

@@ -83,9 +83,8 @@ public class SustoGeral : MonoBehaviour {
 	public void Update () {
 		if(ligar3 == 1)
 			transform.Translate(0,0,8 * Time.deltaTime);
-		// Any tipo5 equal to 2 moves every SustoGeral instance that has this in its Update, not
-		// only the Tipo 5 one.
-		if(tipo5==2)
+		// A tipo5 of 2 moves the Tipo 5 scare forward while it plays.
+		if(tipo5==2 && Tipo == 5)
 			transform.Translate(0,0,8 * Time.deltaTime);
 		if(flookat == true){
 			Vector3 posiplayer = player.transform.position;

@@ -28,9 +28,9 @@ public class bateria : MonoBehaviour {
 			savebateria = "Tom1,0#Tom2,0#Tom3,0#Tom4,0#Tom5,0#Redoblante1,0#Redoblante2,0#Chancha1,0#Chancha2,0#Bombo1,0#Bombo2,0#Prato1,0#Prato2,0#Prato3,0#Prato4,0#Prato5,0#";
 			PlayerPrefs.SetString("savebateria",savebateria);
 		}
-		// Display copies cannot be collected again.
+		// Display copies are solid, so they cannot be collected again but still take clicks.
 		if(!NoCenario)
-			transform.collider.enabled = false;
+			transform.collider.isTrigger = false;
 
 		if(!string.IsNullOrEmpty(PlayerPrefs.GetString("savebateria"))){
 		savebateria = PlayerPrefs.GetString("savebateria");
@@ -59,8 +59,9 @@ public class bateria : MonoBehaviour {
 
 	}
 	public void Update(){
+		// 50 degrees a second, 1 a frame at 50 frames a second.
 		if(NoCenario)
-			transform.Rotate(0,1,0);
+			transform.Rotate(0,50 * Time.deltaTime,0);
 	}
 	public void OnMouseDown(){
 		gameObject.transform.localScale *= 1.1f;

@@ -58,9 +58,8 @@ public class porta : MonoBehaviour {
 			// Opening rotates z from about 0 up to 90 degrees; the >= 350 test covers small
 			// negative angles that wrap around.
 			if(gameObject.transform.localEulerAngles.z < 90 || gameObject.transform.localEulerAngles.z >= 350){
-				// Uses fixedDeltaTime inside Update, so the speed depends on frame rate; at 0.02 s
-				// and velocidade 60 that is 1.2 degrees per frame.
-				float r = gameObject.transform.localEulerAngles.z + Time.fixedDeltaTime*velocidade;
+				// velocidade is in degrees per second.
+				float r = gameObject.transform.localEulerAngles.z + Time.deltaTime*velocidade;
 				Vector3 q = gameObject.transform.localEulerAngles;
 				float d;
 				q.z = d = r;
@@ -70,7 +69,7 @@ public class porta : MonoBehaviour {
 		else {
 			if(gameObject.transform.localEulerAngles.z > 0)
 				if(gameObject.transform.localEulerAngles.z < 100){
-				float t = gameObject.transform.localEulerAngles.z - Time.fixedDeltaTime*velocidade;
+				float t = gameObject.transform.localEulerAngles.z - Time.deltaTime*velocidade;
 				Vector3 s = gameObject.transform.localEulerAngles;
 				float f;
 				s.z = f = t;
@@ -82,11 +81,11 @@ public class porta : MonoBehaviour {
 			if(PortaAberta == true){
 				// A sliding door moves up to 2.16 units in -x from its starting x, then back.
 				if(gameObject.transform.localPosition.x > PosicaoLocal - 2.16f) 
-					gameObject.transform.Translate(Time.fixedDeltaTime*velocidade*-0.1f,0,0);
+					gameObject.transform.Translate(Time.deltaTime*velocidade*-0.1f,0,0);
 			}
 			else {
 				if(gameObject.transform.localPosition.x < PosicaoLocal)
-					gameObject.transform.Translate(Time.fixedDeltaTime*velocidade*0.1f,0,0);
+					gameObject.transform.Translate(Time.deltaTime*velocidade*0.1f,0,0);
 			}
 		}
 			
@@ -164,16 +163,16 @@ public class porta : MonoBehaviour {
 			PertoDaPorta = true;
 	}
 	public void OnTriggerExit(Collider collision){
-		// Any collider leaving, not only the player, hides the open button.
-		if(PortalEscada)
-			((Image)open.GetComponent(typeof(Image))).sprite = SpritePorta;
-		int y = 1000;
-		Vector3 q = open.transform.localPosition;
-		float u;
-		q.y = u = y;
-		open.transform.localPosition = q;
-		if(collision.tag == "Player")
+		if(collision.tag == "Player"){
+			if(PortalEscada)
+				((Image)open.GetComponent(typeof(Image))).sprite = SpritePorta;
+			int y = 1000;
+			Vector3 q = open.transform.localPosition;
+			float u;
+			q.y = u = y;
+			open.transform.localPosition = q;
 			PertoDaPorta = false;
+		}
 	}
 	public void OnGUI(){
 	}

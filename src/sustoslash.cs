@@ -18,9 +18,9 @@ public class sustoslash : MonoBehaviour {
 		Destroy(Grupo_slash);
 	}
 	public void Update () {
-		// The move is per frame, not scaled by time, so speed depends on frame rate.
+		// 25 units a second, 0.5 a frame at 50 frames a second.
 		if(mover) 
-			plano.transform.Translate(0,0.5f,0);
+			plano.transform.Translate(0,25 * Time.deltaTime,0);
 	}
 	public void OnTriggerEnter(Collider other) {
 		if(other.gameObject.tag == "Player"){

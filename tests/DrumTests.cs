@@ -57,17 +57,16 @@ public class DrumTests : Scene {
 		bateria bombo = Piece("Bombo1", false);
 		Engine.Step();
 		Assert.True(InScene(tom1.gameObject));
-		Assert.False(tom1.collider.enabled);
 		Assert.False(InScene(tom2.gameObject));
 		Assert.True(InScene(bombo.gameObject));
 		Assert.False(bombo.gameObject.active);
-		tom1.OnMouseDown();
+		Engine.Mouse(tom1.gameObject, "OnMouseDown");
 		Assert.Equal(1.1f, tom1.transform.localScale.x, 4);
 		Assert.True(tom1.audio.isPlaying);
 		Run(0.32f);
 		Assert.Equal(1, tom1.transform.localScale.x);
-		tom1.OnMouseDown();
-		tom1.OnMouseUp();
+		Engine.Mouse(tom1.gameObject, "OnMouseDown");
+		Engine.Mouse(tom1.gameObject, "OnMouseUp");
 		Assert.Equal(1, tom1.transform.localScale.x);
 	}
 }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 namespace UnityEngine {
 	public class Collider : Component {
 		public bool enabled = true;
+		public bool isTrigger;
 	}
 
 	public class AudioSource : Component {

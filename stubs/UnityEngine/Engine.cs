@@ -52,6 +52,17 @@ namespace UnityEngine {
 			}
 			keys.Clear();
 		}
+		/// <summary>
+		/// Sends a mouse message such as OnMouseDown to the object under the pointer; as with the
+		/// engine's raycast, only an enabled collider on a live object takes it.
+		/// </summary>
+		public static void Mouse(GameObject go, string message) {
+			Collider collider = go.GetComponent<Collider>();
+			if(collider != null && collider.enabled && go.active && objects.Contains(go))
+				foreach(Component c in go.components)
+					if(c is MonoBehaviour)
+						Call((MonoBehaviour)c, message);
+		}
 		static bool Live(MonoBehaviour b) {
 			return b.gameObject.active && objects.Contains(b.gameObject);
 		}
@@ -65,7 +76,6 @@ namespace UnityEngine {
 	public static class Time {
 		public static float time;
 		public static float deltaTime = 0.02f;
-		public static float fixedDeltaTime = 0.02f;
 	}
 
 	public enum KeyCode { Escape = 27 }
