@@ -58,9 +58,9 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Mouse(GameObject go, string message) {
 			Collider collider = go.GetComponent<Collider>();
-			if(collider != null && collider.enabled && go.active && objects.Contains(go))
+			if(collider != null && collider.enabled)
 				foreach(Component c in go.components)
-					if(c is MonoBehaviour)
+					if(c is MonoBehaviour && Live((MonoBehaviour)c))
 						Call((MonoBehaviour)c, message);
 		}
 		static bool Live(MonoBehaviour b) {
