@@ -17,9 +17,8 @@ public class PortaBateria : MonoBehaviour {
 	/// changes.
 	/// </summary>
 	public void AoClicar(){
-		int y = 0;
 		Vector3 q = loading.transform.localPosition;
-		q.y = y = 0;
+		q.y = 0;
 		loading.transform.localPosition = q;
 
 		bt.active = false;

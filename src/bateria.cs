@@ -40,8 +40,7 @@ public class bateria : MonoBehaviour {
 		
 		foreach(string y in aux){
 			string[] e = y.Split(',');
-			int g = 1;
-			if(g < e.Length)
+			if(e.Length > 1)
 				if(e[0] == gameObject.name && e[1]=="1") {
 					EstaSalvo = true;
 					if(NoCenario)
@@ -92,8 +91,7 @@ public class bateria : MonoBehaviour {
 			
 			foreach(string y in aux){
 				string[] e = y.Split(',');
-				int g = 1;
-				if(g < e.Length)
+				if(e.Length > 1)
 					if(e[0] == gameObject.name){
 						e[1] = "1";
 						// The string is rebuilt with a leading '#' instead of a trailing one; the

@@ -34,10 +34,9 @@ public class menu : MonoBehaviour {
 			
 			foreach(string y in aux){
 				string[] e = y.Split(',');
-				int g = 1;
 				// This skips empty or malformed segments, such as the one left by the trailing or
 				// leading '#'.
-				if(g < e.Length)
+				if(e.Length > 1)
 					if(e[1]=="1")
 						nbateria += 1;
 			}

@@ -34,16 +34,14 @@ public class porta : MonoBehaviour {
 			PortalSpawn = "spawn1";
 		}
 		loadingcena = GameObject.Find("loadingcena");
-		int y = 1000;
 		Vector3 q = loadingcena.transform.localPosition;
 		// A local y of 1000 moves the UI element off screen; a y of 0 shows it.
-		q.y = y = 1000;
+		q.y = 1000;
 		loadingcena.transform.localPosition = q;
 
 		open = GameObject.Find("open");
-		int z = 1000;
 		Vector3 d = open.transform.localPosition;
-		d.y = z = 1000;
+		d.y = 1000;
 		open.transform.localPosition = d;
 		PosicaoLocal = gameObject.transform.localPosition.x;
 		// Entering corredor1 arms SustoGeral's Tipo 2 scare.
@@ -52,7 +50,6 @@ public class porta : MonoBehaviour {
 		
 	}
 	public void Update(){
-		bool b = true;
 		if(ComoAbrir == 1){
 		if(PortaAberta == true){
 			// Opening rotates z from about 0 up to 90 degrees; the >= 350 test covers small
@@ -61,8 +58,7 @@ public class porta : MonoBehaviour {
 				// velocidade is in degrees per second.
 				float r = gameObject.transform.localEulerAngles.z + Time.deltaTime*velocidade;
 				Vector3 q = gameObject.transform.localEulerAngles;
-				float d;
-				q.z = d = r;
+				q.z = r;
 			gameObject.transform.localEulerAngles = q;
 			}
 		}
@@ -71,8 +67,7 @@ public class porta : MonoBehaviour {
 				if(gameObject.transform.localEulerAngles.z < 100){
 				float t = gameObject.transform.localEulerAngles.z - Time.deltaTime*velocidade;
 				Vector3 s = gameObject.transform.localEulerAngles;
-				float f;
-				s.z = f = t;
+				s.z = t;
 				gameObject.transform.localEulerAngles = s;
 			}
 		}
@@ -93,26 +88,24 @@ public class porta : MonoBehaviour {
 		if(PertoDaPorta == true)
 			if(PortalCena == string.Empty){
 				if(PortaAberta == true){
-					if(hud_geral.OpenClicado == b){
+					if(hud_geral.OpenClicado){
 						hud_geral.OpenClicado = false;
 						FecharPorta();
 					}
 				}
 				else{
-					if(hud_geral.OpenClicado == b){
+					if(hud_geral.OpenClicado){
 						hud_geral.OpenClicado = false;
 						AbrirPorta();
 					}
 				}
 			}
 			else {
-				if(hud_geral.OpenClicado == b){
+				if(hud_geral.OpenClicado){
 					hud_geral.OpenClicado = false;
 					loadcena = true;
-					int c = 0;
 					Vector3 e = loadingcena.transform.localPosition;
-					float p;
-					e.y = p = c;
+					e.y = 0;
 					loadingcena.transform.localPosition = e;
 					// Statics carry the target spawn into the next scene for hud_geral.Start.
 					hud_geral.PortalCena = PortalCena;
@@ -124,10 +117,8 @@ public class porta : MonoBehaviour {
 		// to it.
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			loadcena = true;
-			int g = 0;
 			Vector3 o = loadingcena.transform.localPosition;
-			float mm;
-			o.y = mm = g;
+			o.y = 0;
 			loadingcena.transform.localPosition = o;
 			hud_geral.PortalCena = PortalCena;
 			hud_geral.PortalSpawn = PortalSpawn;
@@ -139,18 +130,14 @@ public class porta : MonoBehaviour {
 			if(!PortalEscondido){
 				if(PortalEscada)
 					((Image)open.GetComponent(typeof(Image))).sprite = SpriteEscada;
-				int c = 0;
 				Vector3 e = open.transform.localPosition;
-				float f;
-				e.y = f = c;
+				e.y = 0;
 				open.transform.localPosition = e;
 			}
 				else{
 				loadcena = true;
-				int y = 0;
 				Vector3 q = loadingcena.transform.localPosition;
-				float u;
-				q.y = u = y;
+				q.y = 0;
 				loadingcena.transform.localPosition = q;
 				hud_geral.PortalCena = PortalCena;
 				hud_geral.PortalSpawn = PortalSpawn;
@@ -166,10 +153,8 @@ public class porta : MonoBehaviour {
 		if(collision.tag == "Player"){
 			if(PortalEscada)
 				((Image)open.GetComponent(typeof(Image))).sprite = SpritePorta;
-			int y = 1000;
 			Vector3 q = open.transform.localPosition;
-			float u;
-			q.y = u = y;
+			q.y = 1000;
 			open.transform.localPosition = q;
 			PertoDaPorta = false;
 		}

@@ -65,7 +65,7 @@ public class zombie : MonoBehaviour {
 		if(chasing){
 			anime["Default Take"].speed = 1.3f;
 			myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(target.position - myTransform.position), rotationSpeed*Time.deltaTime);
-			myTransform.position += myTransform.forward * (float)moveSpeed *Time.deltaTime;
+			myTransform.position += myTransform.forward * moveSpeed *Time.deltaTime;
 			if(distance > giveUpThreshold)
 				chasing = false;
 			// Attack branches are empty, so only the dmorte check has an effect.
@@ -80,10 +80,8 @@ public class zombie : MonoBehaviour {
 		
 		// When distancia2 falls below dmorte, the loading panel is shown and Estudio1 restarts.
 		if(distancia2 < dmorte){
-			int g = 0;
 			Vector3 b = loadingcena.transform.localPosition;
-			float aa;
-			b.y = aa = g;
+			b.y = 0;
 			loadingcena.transform.localPosition = b;
 			Application.LoadLevel("Estudio1");
 		}
@@ -95,10 +93,8 @@ public class zombie : MonoBehaviour {
 	/// </summary>
 	public void NovoMovimento(){
 		if(!chasing){
-			float z = Random.Range(0f,360f);
 			Vector3 r = myTransform.transform.eulerAngles;
-			float c;
-			r.y = c = z;
+			r.y = Random.Range(0f,360f);
 			myTransform.transform.eulerAngles = r;
 		}
 	}
