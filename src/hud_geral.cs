@@ -9,9 +9,9 @@ public class hud_geral : MonoBehaviour {
 
 	public void Start(){
 		OpenClicado = false;
-		// Copies the inspector flag into the global z.amazon, but only in Estudio1.
+		// Copies the inspector flag into Global.amazon, but only in Estudio1.
 		if(Application.loadedLevelName == "Estudio1")
-			z.amazon = amazon;
+			Global.amazon = amazon;
 		GameObject player = GameObject.Find("FPSController");
 		// PortalSpawn names the object the previous door set as the arrival point; when it is
 		// empty, the player keeps its scene position.
