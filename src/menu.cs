@@ -40,13 +40,13 @@ public class menu : MonoBehaviour {
 					if(e[1]=="1")
 						nbateria += 1;
 			}
-			Text gg = (Text)SetText.GetComponent(typeof(Text));
+			Text texto = (Text)SetText.GetComponent(typeof(Text));
 			// The total of 16 matches the sixteen entries in bateria's default save string.
-			gg.text = string.Empty + nbateria +"/16";
+			texto.text = string.Empty + nbateria +"/16";
 		}
 		else{
-			Text gg = (Text)SetText.GetComponent(typeof(Text));
-			gg.text = "0/16";
+			Text texto = (Text)SetText.GetComponent(typeof(Text));
+			texto.text = "0/16";
 		}
 	}
 }
